@@ -38,7 +38,7 @@ namespace ReAlchemy
 
         public static string CopyDB(bool force = false)
         {
-            string appdata_dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ReAlchemy\\db");
+            string appdata_dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ReAlchemy", "db");
 
             string db_name = "ingdata.db";
 
@@ -440,15 +440,15 @@ namespace ReAlchemy
         {
             get
             {
-                if (iKwdsERestoreSpells == null)
-                    iKwdsERestoreSpells = new HashSet<long>()
+                if (iKwdsVRestoreSpells == null)
+                    iKwdsVRestoreSpells = new HashSet<long>()
                     {
                         KwdVMagicAlchRestoreHealth,
                         KwdVMagicAlchRestoreMagicka,
                         KwdVMagicAlchRestoreStamina,
                     };
 
-                return iKwdsERestoreSpells;
+                return iKwdsVRestoreSpells;
             }
         }
 

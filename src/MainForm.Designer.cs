@@ -152,7 +152,7 @@ namespace ReAlchemy
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 9);
+            this.label1.Location = new System.Drawing.Point(12, 400);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(88, 13);
             this.label1.TabIndex = 0;
@@ -172,7 +172,7 @@ namespace ReAlchemy
             // lblICount
             // 
             this.lblICount.AutoSize = true;
-            this.lblICount.Location = new System.Drawing.Point(106, 9);
+            this.lblICount.Location = new System.Drawing.Point(106, 400);
             this.lblICount.Name = "lblICount";
             this.lblICount.Size = new System.Drawing.Size(48, 13);
             this.lblICount.TabIndex = 2;
@@ -203,13 +203,13 @@ namespace ReAlchemy
             // lblPotionName
             // 
             this.lblPotionName.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.lblPotionName.AutoSize = true;
+            this.lblPotionName.AutoSize = false;
             this.lblPotionName.BackColor = System.Drawing.SystemColors.ActiveCaption;
             this.lblPotionName.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblPotionName.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblPotionName.Location = new System.Drawing.Point(240, 395);
             this.lblPotionName.Name = "lblPotionName";
-            this.lblPotionName.Size = new System.Drawing.Size(18, 26);
+            this.lblPotionName.Size = new System.Drawing.Size(420, 26);
             this.lblPotionName.TabIndex = 7;
             this.lblPotionName.Text = "-";
             // 
@@ -227,13 +227,13 @@ namespace ReAlchemy
             // lblValue
             // 
             this.lblValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.lblValue.AutoSize = true;
+            this.lblValue.AutoSize = false;
             this.lblValue.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
             this.lblValue.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.lblValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblValue.Location = new System.Drawing.Point(1023, 395);
             this.lblValue.Name = "lblValue";
-            this.lblValue.Size = new System.Drawing.Size(18, 26);
+            this.lblValue.Size = new System.Drawing.Size(80, 26);
             this.lblValue.TabIndex = 13;
             this.lblValue.Text = "-";
             // 

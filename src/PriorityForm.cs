@@ -38,9 +38,9 @@ namespace ReAlchemy
 
             // FindStringExact returns -1 when the saved effect no longer exists, which leaves
             // nothing selected and both lists empty.
-            if (Settings.Default.PFEffect != "")
+            if (Properties.Settings.Default.PFEffect != "")
             {
-                cbEffect.SelectedIndex = cbEffect.FindStringExact(Settings.Default.PFEffect);
+                cbEffect.SelectedIndex = cbEffect.FindStringExact(Properties.Settings.Default.PFEffect);
             }
             olvEffectIngr.DragSource = new SimpleDragSource();
             // Passing false makes the drop sink insert rows between items, not onto them, so
@@ -175,38 +175,38 @@ namespace ReAlchemy
             if (WindowState == FormWindowState.Maximized)
             {
                 // Save window Location
-                Settings.Default.PFLocation = RestoreBounds.Location;
+                Properties.Settings.Default.PFLocation = RestoreBounds.Location;
                 // Save window size
-                Settings.Default.PFSize = RestoreBounds.Size;
+                Properties.Settings.Default.PFSize = RestoreBounds.Size;
                 // Save maximized state
-                Settings.Default.PFMaximised = true;
+                Properties.Settings.Default.PFMaximised = true;
                 // Save minimized state
-                Settings.Default.PFMinimised = false;
+                Properties.Settings.Default.PFMinimised = false;
             }
             else if (WindowState == FormWindowState.Normal)
             {
                 // Save window Location
-                Settings.Default.PFLocation = Location;
+                Properties.Settings.Default.PFLocation = Location;
                 // Save window size
-                Settings.Default.PFSize = Size;
+                Properties.Settings.Default.PFSize = Size;
                 // Save maximized state
-                Settings.Default.PFMaximised = false;
+                Properties.Settings.Default.PFMaximised = false;
                 // Save minimized state
-                Settings.Default.PFMinimised = false;
+                Properties.Settings.Default.PFMinimised = false;
             }
             else
             {
                 // Save window Location
-                Settings.Default.PFLocation = RestoreBounds.Location;
+                Properties.Settings.Default.PFLocation = RestoreBounds.Location;
                 // Save window size
-                Settings.Default.PFSize = RestoreBounds.Size;
+                Properties.Settings.Default.PFSize = RestoreBounds.Size;
                 // Save maximized state
-                Settings.Default.PFMaximised = false;
+                Properties.Settings.Default.PFMaximised = false;
                 // Save minimized state
-                Settings.Default.PFMinimised = true;
+                Properties.Settings.Default.PFMinimised = true;
             }
-            Settings.Default.PFEffect = (string) cbEffect.SelectedItem;
-            Settings.Default.Save();
+            Properties.Settings.Default.PFEffect = (string) cbEffect.SelectedItem;
+            Properties.Settings.Default.Save();
 
         }
 
@@ -214,22 +214,22 @@ namespace ReAlchemy
         {
             // Location and Size are set after WindowState, so they become the restore bounds used
             // when the user un-maximizes.
-            if (Settings.Default.PFMaximised)
+            if (Properties.Settings.Default.PFMaximised)
             {
                 WindowState = FormWindowState.Maximized;
-                Location = Settings.Default.PFLocation;
-                Size = Settings.Default.PFSize;
+                Location = Properties.Settings.Default.PFLocation;
+                Size = Properties.Settings.Default.PFSize;
             }
-            else if (Settings.Default.PFMinimised)
+            else if (Properties.Settings.Default.PFMinimised)
             {
                 WindowState = FormWindowState.Minimized;
-                Location = Settings.Default.PFLocation;
-                Size = Settings.Default.PFSize;
+                Location = Properties.Settings.Default.PFLocation;
+                Size = Properties.Settings.Default.PFSize;
             }
             else
             {
-                Location = Settings.Default.PFLocation;
-                Size = Settings.Default.PFSize;
+                Location = Properties.Settings.Default.PFLocation;
+                Size = Properties.Settings.Default.PFSize;
             }
 
         }
