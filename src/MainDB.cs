@@ -143,6 +143,9 @@ namespace ReAlchemy
 
             dIngrEffects = new Dictionary<Int32, IngrEffect>();
             ReloadIngrEffects();
+            // Pairs cached from the database open before hold that database's effects under ids
+            // that this one reuses.
+            dEffectPairs.Clear();
 
             ReloadOverrides();
 

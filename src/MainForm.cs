@@ -59,7 +59,7 @@ namespace ReAlchemy
                 return "";
             };
             // Columns that sort descending on their first click; see olvRecipes_BeforeSorting.
-            hsSortDescendingFirst = new HashSet<OLVColumn>() { olvcFavourite, olvcValue, olvcTotalValue, olvcIngredient, olvcPotionCount, olvcEffectCount };
+            hsSortDescendingFirst = new HashSet<OLVColumn>() { olvcFavourite, olvcValue, olvcTotalValue, olvcIngrCount, olvcPotionCount, olvcEffectCount };
         }
 
         private void label1_Click(object sender, EventArgs e)

@@ -218,7 +218,7 @@ namespace BrightIdeasSoftware
         private RearrangingDropSink dropSink;
         private IModelFilter modelFilter;
         private bool useFiltering;
-        private Point? dragStart;
+        private Point? pressed;
         private List<object> dragged;
 
         public event EventHandler<FormatRowEventArgs> FormatRow;
@@ -473,17 +473,6 @@ namespace BrightIdeasSoftware
             text = hit.SubItem?.Text ?? "";
         }
 
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (e.Button != MouseButtons.Left)
-                return;
-            HitCell(e.Location, out object model, out OLVColumn column, out int columnIndex, out string text);
-            CellClick?.Invoke(this, new CellClickEventArgs(model, column, columnIndex));
-            if (column != null && column.IsButton && text != "")
-                ButtonClick?.Invoke(this, new CellClickEventArgs(model, column, columnIndex));
-        }
-
         protected override void WndProc(ref Message m)
         {
             const int WM_CONTEXTMENU = 0x007B;
@@ -503,18 +492,37 @@ namespace BrightIdeasSoftware
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            dragStart = e.Button == MouseButtons.Left && DragSource != null ? e.Location : (Point?)null;
+            pressed = e.Button == MouseButtons.Left ? e.Location : (Point?)null;
+        }
+
+        /// <summary>
+        /// A left press and release on one cell raise CellClick, and ButtonClick too on a button cell
+        /// with text. Mono raises no MouseClick on a list without FullRowSelect.
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button != MouseButtons.Left || pressed == null)
+                return;
+            HitCell(pressed.Value, out object pressedModel, out OLVColumn pressedColumn, out int pressedIndex, out string pressedText);
+            pressed = null;
+            HitCell(e.Location, out object model, out OLVColumn column, out int columnIndex, out string text);
+            if (model != pressedModel || columnIndex != pressedIndex)
+                return;
+            CellClick?.Invoke(this, new CellClickEventArgs(model, column, columnIndex));
+            if (column != null && column.IsButton && text != "")
+                ButtonClick?.Invoke(this, new CellClickEventArgs(model, column, columnIndex));
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (dragStart == null || e.Button != MouseButtons.Left)
+            if (DragSource == null || pressed == null || e.Button != MouseButtons.Left)
                 return;
             Size slack = SystemInformation.DragSize;
-            if (Math.Abs(e.X - dragStart.Value.X) <= slack.Width / 2 && Math.Abs(e.Y - dragStart.Value.Y) <= slack.Height / 2)
+            if (Math.Abs(e.X - pressed.Value.X) <= slack.Width / 2 && Math.Abs(e.Y - pressed.Value.Y) <= slack.Height / 2)
                 return;
-            dragStart = null;
+            pressed = null;
             dragged = SelectedObjects.Cast<object>().ToList();
             if (dragged.Count > 0)
                 DoDragDrop(new DataObject(dragged), DragDropEffects.Move);

@@ -1,25 +1,9 @@
 -- Seed data of the Enderal edition: a part of its ingredients and the effects they carry.
 -- Read by the build after schema.sql; the program copies the resulting database to the user's data folder.
 
-INSERT INTO Settings ("Group", "Key", Value) VALUES ('Global', 'DBVersion', '0.3.71');
 INSERT INTO Settings ("Group", "Key", Value) VALUES ('Enderal/Consts', 'IngredientMult', '1.5');
 INSERT INTO Settings ("Group", "Key", Value) VALUES ('Enderal/Consts', 'AlchemySkillFactor', '2');
 
-INSERT INTO EffectGroup (ID, GroupName) VALUES (1, 'Restore');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (2, 'Fortify');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (3, 'Resist');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (4, 'Regenerate');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (5, 'Damage');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (6, 'Ravage');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (7, 'Weakness');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (8, 'Lingering Damage');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (9, 'Other');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (10, 'Imported');
-
-INSERT INTO Keyword (FormId, EditorId) VALUES (271619, 'MagicAlchRestoreHealth');
-INSERT INTO Keyword (FormId, EditorId) VALUES (271624, 'MagicAlchRestoreMagicka');
-INSERT INTO Keyword (FormId, EditorId) VALUES (271625, 'MagicAlchRestoreStamina');
-INSERT INTO Keyword (FormId, EditorId) VALUES (271651, 'MagicAlchHarmful');
 INSERT INTO Keyword (FormId, EditorId) VALUES (33557857, '_00E_Theriantrophist_DarkBloodEffect');
 INSERT INTO Keyword (FormId, EditorId) VALUES (33557858, '_00E_Theriantrophist_ChymikumDamage');
 INSERT INTO Keyword (FormId, EditorId) VALUES (33557859, '_00E_Theriantrophist_ChymikumEffect');

@@ -15,3 +15,21 @@ CREATE TABLE EffectKeyword (EffectNameId bigint NOT NULL, KeywordFormId bigint N
 CREATE TABLE PriorityOverride (Effect1Id integer NOT NULL, Effect2Id integer NOT NULL, WinnerId integer NOT NULL DEFAULT 0, PRIMARY KEY (Effect1Id, Effect2Id));
 CREATE TABLE FavouriteRecipe (Hashcode bigint PRIMARY KEY NOT NULL, FirstIngrId bigint NOT NULL DEFAULT 0, SecondIngrId bigint NOT NULL DEFAULT 0,
     ThirdIngrId bigint NOT NULL DEFAULT 0);
+
+-- The rows both editions share: the version the program requires, the effect groups (10 takes what the
+-- importer adds) and the base game's alchemy keywords, which Enderal keeps.
+INSERT INTO Settings ("Group", "Key", Value) VALUES ('Global', 'DBVersion', '0.3.71');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (1, 'Restore');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (2, 'Fortify');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (3, 'Resist');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (4, 'Regenerate');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (5, 'Damage');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (6, 'Ravage');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (7, 'Weakness');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (8, 'Lingering Damage');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (9, 'Other');
+INSERT INTO EffectGroup (ID, GroupName) VALUES (10, 'Imported');
+INSERT INTO Keyword (FormId, EditorId) VALUES (271619, 'MagicAlchRestoreHealth');
+INSERT INTO Keyword (FormId, EditorId) VALUES (271624, 'MagicAlchRestoreMagicka');
+INSERT INTO Keyword (FormId, EditorId) VALUES (271625, 'MagicAlchRestoreStamina');
+INSERT INTO Keyword (FormId, EditorId) VALUES (271651, 'MagicAlchHarmful');

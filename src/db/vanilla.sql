@@ -1,25 +1,8 @@
 -- Seed data of the Vanilla edition: a part of the base game's ingredients and the effects they carry.
 -- Read by the build after schema.sql; the program copies the resulting database to the user's data folder.
 
-INSERT INTO Settings ("Group", "Key", Value) VALUES ('Global', 'DBVersion', '0.3.71');
 INSERT INTO Settings ("Group", "Key", Value) VALUES ('Vanilla/Consts', 'IngredientMult', '4');
 INSERT INTO Settings ("Group", "Key", Value) VALUES ('Vanilla/Consts', 'AlchemySkillFactor', '1.5');
-
-INSERT INTO EffectGroup (ID, GroupName) VALUES (1, 'Restore');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (2, 'Fortify');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (3, 'Resist');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (4, 'Regenerate');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (5, 'Damage');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (6, 'Ravage');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (7, 'Weakness');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (8, 'Lingering Damage');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (9, 'Other');
-INSERT INTO EffectGroup (ID, GroupName) VALUES (10, 'Imported');
-
-INSERT INTO Keyword (FormId, EditorId) VALUES (271619, 'MagicAlchRestoreHealth');
-INSERT INTO Keyword (FormId, EditorId) VALUES (271624, 'MagicAlchRestoreMagicka');
-INSERT INTO Keyword (FormId, EditorId) VALUES (271625, 'MagicAlchRestoreStamina');
-INSERT INTO Keyword (FormId, EditorId) VALUES (271651, 'MagicAlchHarmful');
 
 INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (1, 256789, 'Restore Health', 'AlchRestoreHealth', 1, 0.5, 0, 'No Duration, Power Affects Magnitude', 'Restore {mag} points of Health.');
 INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (2, 256791, 'Restore Magicka', 'AlchRestoreMagicka', 1, 0.6, 0, 'No Duration, Power Affects Magnitude', 'Restore {mag} points of Magicka.');
