@@ -290,7 +290,7 @@ namespace BrightIdeasSoftware
         public object SelectedObject
         {
             get { return SelectedIndices.Count > 0 ? ModelAt(SelectedIndices[0]) : null; }
-            set { Select(value == null ? new List<object>() : new List<object> { value }); }
+            set { SelectModels(value == null ? new List<object>() : new List<object> { value }); }
         }
 
         public IList SelectedObjects
@@ -308,8 +308,6 @@ namespace BrightIdeasSoftware
         {
             List<object> keep = selection;
             shown = objects == null ? new List<object>() : objects.Cast<object>().ToList();
-            if (UseFiltering && ModelFilter != null)
-                shown = shown.Where(ModelFilter.Filter).ToList();
             if (PrimarySortColumn != null)
                 SortRows(PrimarySortColumn, PrimarySortOrder);
             FillItems(keep);
@@ -408,7 +406,7 @@ namespace BrightIdeasSoftware
             get { return selection; }
         }
 
-        protected void Select(List<object> models)
+        protected void SelectModels(List<object> models)
         {
             SelectedIndices.Clear();
             foreach (int index in models.Select(IndexOf).Where(index => index >= 0))
@@ -421,7 +419,7 @@ namespace BrightIdeasSoftware
             BeginUpdate();
             Items.Clear();
             Items.AddRange(shown.Select(MakeItem).ToArray());
-            Select(keep);
+            SelectModels(keep);
             EndUpdate();
         }
 
@@ -599,7 +597,7 @@ namespace BrightIdeasSoftware
                 SortRows(PrimarySortColumn, PrimarySortOrder);
             SelectedIndices.Clear();
             VirtualListSize = dataSource == null ? 0 : dataSource.GetObjectCount();
-            Select(keep);
+            SelectModels(keep);
             Invalidate();
         }
 

@@ -127,6 +127,12 @@ namespace ReAlchemy.Tests
             Ui.Get<Button>(window, "btnRemoveOverride").PerformClick();
             Assert.Empty(MainDB.dOverride);
             Assert.Equal(0, overrides.Items.Count);
+
+            MainDB.dOverride[invalid.HashKey] = invalid;
+            var texts = Ui.OnDialogs(Ui.Press(DialogResult.No), Ui.Press(DialogResult.OK));
+            Ui.Get<Button>(window, "btnCleanAllInvalid").PerformClick();
+            Assert.Equal("1 Items recycled", texts.Last());
+            Assert.Empty(MainDB.dOverride);
         }
     }
 }
