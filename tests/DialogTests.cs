@@ -126,7 +126,7 @@ namespace ReAlchemy.Tests
             overrides.SelectedObject = overrides.Objects.Cast<object>().Single();
             Ui.Get<Button>(window, "btnRemoveOverride").PerformClick();
             Assert.Empty(MainDB.dOverride);
-            Assert.Equal(0, overrides.Items.Count);
+            Assert.Empty(overrides.Items);
 
             MainDB.dOverride[invalid.HashKey] = invalid;
             var texts = Ui.OnDialogs(Ui.Press(DialogResult.No), Ui.Press(DialogResult.OK));

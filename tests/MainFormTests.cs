@@ -13,13 +13,6 @@ namespace ReAlchemy.Tests
     {
         private static readonly string Home = Environment.GetEnvironmentVariable("HOME");
 
-        public MainFormTests()
-        {
-            Properties.Settings.Default.GameMode = "Vanilla";
-            Properties.Settings.Default.MainSize = new Size(0, 0);
-            Properties.Settings.Default.scribeFolderVanilla = "";
-        }
-
         private static T Get<T>(MainForm form, string name)
         {
             return Ui.Get<T>(form, name);

@@ -28,6 +28,9 @@ namespace ReAlchemy.Tests
             MainDB.dEffectPairs.Clear();
             Recipe.Favourites.Clear();
             EffectPair.defpoison = false;
+            Properties.Settings.Default.GameMode = "Vanilla";
+            Properties.Settings.Default.MainSize = new System.Drawing.Size(0, 0);
+            Properties.Settings.Default.scribeFolderVanilla = "";
         }
 
         protected static string UserDb(GameMode mode)
