@@ -502,7 +502,7 @@ namespace BrightIdeasSoftware
             base.OnMouseUp(e);
             if (e.Button != MouseButtons.Left || pressed == null)
                 return;
-            HitCell(pressed.Value, out object pressedModel, out OLVColumn pressedColumn, out int pressedIndex, out string pressedText);
+            HitCell(pressed.Value, out object pressedModel, out _, out int pressedIndex, out _);
             pressed = null;
             HitCell(e.Location, out object model, out OLVColumn column, out int columnIndex, out string text);
             if (model != pressedModel || columnIndex != pressedIndex)
@@ -595,6 +595,7 @@ namespace BrightIdeasSoftware
             List<object> keep = Selection;
             if (PrimarySortColumn != null && dataSource != null)
                 SortRows(PrimarySortColumn, PrimarySortOrder);
+            // Cleared before the row count changes, so no selected index is left past the last row.
             SelectedIndices.Clear();
             VirtualListSize = dataSource == null ? 0 : dataSource.GetObjectCount();
             SelectModels(keep);

@@ -14,11 +14,6 @@ namespace ReAlchemy.Tests
             Open(GameMode.Vanilla);
         }
 
-        private static Ingredient Stored(string name)
-        {
-            return MainDB.tblIngredient.Where(ingr => ingr.Name == name).First();
-        }
-
         private static DataGridViewRow Row(DataGridView grid, string name)
         {
             return grid.Rows.Cast<DataGridViewRow>().Single(row => row.Cells["colName"].Value.Equals(name));

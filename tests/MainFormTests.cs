@@ -227,11 +227,6 @@ namespace ReAlchemy.Tests
             Assert.Null(first.ImageGetter(Shown(form).Single()));
         }
 
-        private static int Count(string ingredient)
-        {
-            return MainDB.tblIngredient.Where(ingr => ingr.Name == ingredient).First().Count;
-        }
-
         [Fact]
         public void MakingPotionsSpendsIngredientsAndDropsSpentRecipes()
         {
@@ -240,9 +235,9 @@ namespace ReAlchemy.Tests
             Recipe restore = Find(form, "Blue Mountain Flower + Imp Stool");
 
             Ui.Call(form, "olvRecipes_ButtonClick", form, new CellClickEventArgs(restore, Get<OLVColumn>(form, "olvMakeOne"), 9));
-            Assert.Equal(4, Count("Blue Mountain Flower"));
-            Assert.Equal(0, Count("Imp Stool"));
-            Assert.Equal(0, MainDB.tblIngredient.Where(ingr => ingr.Name == "Imp Stool").First().Checked);
+            Assert.Equal(4, Stored("Blue Mountain Flower").Count);
+            Assert.Equal(0, Stored("Imp Stool").Count);
+            Assert.Equal(0, Stored("Imp Stool").Checked);
             Assert.Equal(new[] { fortify }, Shown(form));
 
             Ui.OnDialogs(dialog =>
@@ -251,12 +246,12 @@ namespace ReAlchemy.Tests
                 Ui.Press(DialogResult.OK)(dialog);
             });
             Ui.Call(form, "olvRecipes_ButtonClick", form, new CellClickEventArgs(fortify, Get<OLVColumn>(form, "olvcMake"), 10));
-            Assert.Equal(2, Count("Blue Mountain Flower"));
-            Assert.Equal(2, Count("Wheat"));
+            Assert.Equal(2, Stored("Blue Mountain Flower").Count);
+            Assert.Equal(2, Stored("Wheat").Count);
 
             Ui.Call(form, "olvRecipes_CellRightClick", form, new CellRightClickEventArgs(fortify, Get<OLVColumn>(form, "olvcName")));
             Get<ToolStripMenuItem>(form, "tsmiMakeAll").PerformClick();
-            Assert.Equal(0, Count("Wheat"));
+            Assert.Equal(0, Stored("Wheat").Count);
             Assert.Empty(Shown(form));
         }
 
@@ -303,9 +298,9 @@ namespace ReAlchemy.Tests
             Assert.Equal("16", Get<TextBox>(form, "tboxPAlchLevel").Text);
             Assert.Equal(3, MainDB.va_player.AlchemistPerkLevel);
             Assert.True(MainDB.va_player.Physician);
-            Assert.Equal(4, Count("Wheat"));
-            Assert.Equal(2, Count("Blue Mountain Flower"));
-            Assert.Equal(0, Count("Lavender"));
+            Assert.Equal(4, Stored("Wheat").Count);
+            Assert.Equal(2, Stored("Blue Mountain Flower").Count);
+            Assert.Equal(0, Stored("Lavender").Count);
             Assert.Equal("Blue Mountain Flower + Wheat", Shown(form).Single().IngredientStr);
         }
 

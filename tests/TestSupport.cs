@@ -49,6 +49,12 @@ namespace ReAlchemy.Tests
             return MainDB.dIngredients.Values.First(ingr => ingr.Name == name);
         }
 
+        /// <summary>The ingredient as the database holds it now.</summary>
+        protected static Ingredient Stored(string name)
+        {
+            return MainDB.tblIngredient.Where(ingr => ingr.Name == name).First();
+        }
+
         protected static Recipe Mix(params string[] names)
         {
             return new Recipe(names.Select(Ingr).ToList());
