@@ -90,7 +90,11 @@ namespace ReAlchemy
                         db = new SQLiteConnection(CopyDB(true), true);
                     }
                     else if (dr == DialogResult.Cancel)
+                    {
+                        db.Close();
+                        db = null;
                         return false;
+                    }
                 }
             }
             catch (Exception)
@@ -103,7 +107,11 @@ namespace ReAlchemy
                     db = new SQLiteConnection(CopyDB(true), true);
                 }
                 else if (dr == DialogResult.Cancel)
+                {
+                    db.Close();
+                    db = null;
                     return false;
+                }
             }
 
             // The table queries must be set before the player and Consts reads below, because the
@@ -342,10 +350,9 @@ namespace ReAlchemy
         }
 
         /// <summary>
-        /// Returns how many entries were removed. With forEffect empty, only invalid overrides are
-        /// dropped. Otherwise the result keeps only valid overrides whose winner has ReqName equal
-        /// to forEffect, so every override for other effects is removed as well. Example: 10
-        /// overrides, 2 invalid, 3 valid for forEffect gives 10 - 3 = 7.
+        /// Returns how many entries were removed. With forEffect empty, every invalid override is
+        /// dropped. Otherwise only the invalid overrides whose winner has ReqName equal to
+        /// forEffect are dropped, and the overrides of other effects are kept.
         /// </summary>
         public static Int32 CleanOverrides(String forEffect = "") //retval: amount cleaned
         {
@@ -353,7 +360,7 @@ namespace ReAlchemy
             if (forEffect == "")
                 dOverride = dOverride.Where(ovr => ovr.Value.IsValid()).ToDictionary(ovr => ovr.Key, ovr => ovr.Value);
             else
-                dOverride = dOverride.Where(ovr => ovr.Value.IsValid() && dIngrEffects[ovr.Value.WinnerId].Base.ReqName == forEffect).ToDictionary(ovr => ovr.Key, ovr => ovr.Value);
+                dOverride = dOverride.Where(ovr => ovr.Value.IsValid() || dIngrEffects[ovr.Value.WinnerId].Base.ReqName != forEffect).ToDictionary(ovr => ovr.Key, ovr => ovr.Value);
 
             return was - dOverride.Count;
         }

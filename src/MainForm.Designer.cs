@@ -390,6 +390,8 @@ namespace ReAlchemy
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(969, 124);
             this.panel2.TabIndex = 33;
+            this.panel2.Enter += new System.EventHandler(this.OnFilterBoxEnter);
+            this.panel2.Leave += new System.EventHandler(this.OnFilterBoxLeave);
             // 
             // cbFilterFavourites
             // 
@@ -1170,6 +1172,8 @@ namespace ReAlchemy
             this.tabCStats.SelectedIndex = 0;
             this.tabCStats.Size = new System.Drawing.Size(154, 252);
             this.tabCStats.TabIndex = 39;
+            this.tabCStats.Enter += new System.EventHandler(this.OnPlayerBoxEnter);
+            this.tabCStats.Leave += new System.EventHandler(this.OnPlayerBoxLeave);
             // 
             // tpVanilla
             // 

@@ -127,6 +127,8 @@ namespace ReAlchemy
             if (MainDB.useOverrides != aOn)
             {
                 MainDB.useOverrides = aOn;
+                // The cached effect pairs chose their winners under the old setting.
+                MainDB.dEffectPairs.Clear();
                 updatedIngrList();
                 if (colWin == null || colSwap == null)
                 {
@@ -632,6 +634,7 @@ namespace ReAlchemy
         private void cboxEPOintmentLore_SelectedValueChanged(object sender, EventArgs e)
         {
             MainDB.en_player.OintmentLore = int.Parse(cboxEPOintmentLore.Text);
+            listNeedsUpdate();
         }
 
         private void cbEPPoisonCook_CheckedChanged(object sender, EventArgs e)
@@ -764,7 +767,10 @@ namespace ReAlchemy
 
         private void OnPlayerBoxLeave(object sender, EventArgs e)
         {
-            AcceptButton = null;
+            // On Enter, Mono moves the focus to the accept button first and presses it only if
+            // it is still the accept button then.
+            if (ActiveControl != AcceptButton)
+                AcceptButton = null;
         }
 
         private void OnFilterIngrEnter(object sender, EventArgs e)

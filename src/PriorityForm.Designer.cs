@@ -128,6 +128,7 @@ namespace ReAlchemy
             this.olvEffectIngr.TabIndex = 6;
             this.olvEffectIngr.UseCompatibleStateImageBehavior = false;
             this.olvEffectIngr.View = System.Windows.Forms.View.Details;
+            this.olvEffectIngr.AfterSorting += new System.EventHandler<BrightIdeasSoftware.AfterSortingEventArgs>(this.olvEffectIngr_AfterSorting);
             this.olvEffectIngr.ModelDropped += new System.EventHandler<BrightIdeasSoftware.ModelDropEventArgs>(this.olvEffectIngr_ModelDropped);
             // 
             // olvcIngrName

@@ -198,7 +198,7 @@ namespace ReAlchemy
                 return false;
             }
 
-            // 0 any, 1 equal, 2 greater than, 3 less than; any other value rejects everything.
+            // 0 any, 1 equal, 2 at most, 3 at least; any other value rejects everything.
             switch (feffcountop)
             {	// Filter check for number of effects
                 case 0:
@@ -212,14 +212,14 @@ namespace ReAlchemy
 
                     break;
                 case 2:
-                    if (item.EffectCount <= feffcountval)
+                    if (item.EffectCount > feffcountval)
                     {
                         return false;
                     }
 
                     break;
                 case 3:
-                    if (item.EffectCount >= feffcountval)
+                    if (item.EffectCount < feffcountval)
                     {
                         return false;
                     }
@@ -243,14 +243,14 @@ namespace ReAlchemy
 
                     break;
                 case 2:
-                    if (item.Value <= fvalue)
+                    if (item.Value > fvalue)
                     {
                         return false;
                     }
 
                     break;
                 case 3:
-                    if (item.Value >= fvalue)
+                    if (item.Value < fvalue)
                     {
                         return false;
                     }

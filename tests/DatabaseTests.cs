@@ -83,14 +83,19 @@ namespace ReAlchemy.Tests
         public void AnOlderDatabaseIsKeptOnNoAndNotOpenedOnCancel()
         {
             SetVersion("0.2.0");
-            Ui.OnDialogs(Ui.Press(DialogResult.No), Ui.Press(DialogResult.Cancel));
+            Ui.OnDialogs(Ui.Press(DialogResult.No), Ui.Press(DialogResult.Cancel), Ui.Press(DialogResult.No));
 
             Assert.True(MainDB.openDB());
             Assert.Equal("0.2.0", MainDB.GetStringSetting("Global", "DBVersion"));
+            Mix("Blue Mountain Flower", "Wheat").Favourite = true;
             MainDB.closeDB();
+            Recipe.Favourites.Clear();
             Assert.False(MainDB.openDB());
-            MainDB.db.Close();
-            MainDB.db = null;
+            // At start the program exits after a Cancel, and its exit closes the database.
+            MainDB.closeDB();
+
+            Assert.True(MainDB.openDB());
+            Assert.True(Mix("Blue Mountain Flower", "Wheat").Favourite);
         }
 
         [Fact]
@@ -127,7 +132,9 @@ namespace ReAlchemy.Tests
                 File.WriteAllText(Path.Combine(DataDir, "D:", "temp", "Ingredients.json"), @"{""Ingredients"": [
  {""fullName"": ""Wheat"", ""formID"": 307386, ""editorID"": ""Wheat02"", ""value"": 5, ""ingrValue"": 7, ""ingrValueMaster"": 9, ""Effects"": [
   {""formID"": 256789, ""fullName"": ""Restore Health"", ""editorID"": ""AlchRestoreHealth"", ""baseCost"": 0.5, ""magnitude"": 4, ""duration"": 0,
-   ""flags"": 2097664, ""description"": ""Restore <mag> points of Health."", ""Keywords"": []}]},
+   ""flags"": 2097664, ""description"": ""Restore <mag> points of Health."", ""Keywords"": []},
+  {""formID"": 474924, ""fullName"": ""Damage Stamina Regen"", ""editorID"": ""AlchDamageStaminaRegen"", ""baseCost"": 0.3, ""magnitude"": 100, ""duration"": 5,
+   ""flags"": 4194311, ""description"": ""Decrease the target's Stamina regeneration by <mag>% for <dur> seconds."", ""Keywords"": []}]},
  {""fullName"": ""Swamp Fungal Pod"", ""formID"": 518337, ""editorID"": ""SwampFungalPod01"", ""value"": 6, ""Effects"": [
   {""formID"": 257791, ""fullName"": ""Fortify Smithing"", ""editorID"": ""AlchFortifySmithing"", ""baseCost"": 0.6, ""magnitude"": 4, ""duration"": 30,
    ""flags"": 2097154, ""description"": ""Smithing is <mag>% better for <dur> seconds."", ""Keywords"": [{""formID"": 270000, ""editorID"": ""MagicAlchFortifySmithing""}]}]}
@@ -149,6 +156,7 @@ namespace ReAlchemy.Tests
                 Assert.Contains("Form EDID mismatch for Wheat DB: Wheat01, JSON: Wheat02 - FIXING", log);
                 Assert.Contains("Wheat Effect Restore Health magnitude mismatch DB: 5, JSON: 4 - FIXING", log);
                 Assert.Contains("Error, ingredient Swamp Fungal Pod is not in the database! Adding ...", log);
+                Assert.DoesNotContain("Invalid flags", log);
             }
             finally
             {

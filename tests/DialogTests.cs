@@ -123,8 +123,13 @@ namespace ReAlchemy.Tests
             Assert.Empty(MainDB.dOverride);
             Assert.Empty(overrides.Items);
 
+            IngrEffect deathbell = Ingr("Deathbell").Effects.First(e => e.Base.ReqName == "Damage Health");
+            PriorityOverride other = new PriorityOverride(Ingr("Nightshade").Effects.First(e => e.Base.ReqName == "Damage Health").Id, deathbell.Id, deathbell.Id);
             MainDB.dOverride[invalid.HashKey] = invalid;
-            var texts = Ui.OnDialogs(Ui.Press(DialogResult.No), Ui.Press(DialogResult.OK));
+            MainDB.dOverride[other.HashKey] = other;
+            var texts = Ui.OnDialogs(Ui.Press(DialogResult.Yes), Ui.Press(DialogResult.No), Ui.Press(DialogResult.OK));
+            Ui.Get<Button>(window, "btnCleanAllInvalid").PerformClick();
+            Assert.Equal(new[] { other.HashKey }, MainDB.dOverride.Keys);
             Ui.Get<Button>(window, "btnCleanAllInvalid").PerformClick();
             Assert.Equal("1 Items recycled", texts.Last());
             Assert.Empty(MainDB.dOverride);

@@ -66,11 +66,11 @@ namespace ReAlchemy.Tests
         {
             Assert.Equal(new[] { triple }, Shown(ingredientCount: 2));
             Assert.Equal(new[] { restore, poison }, Shown(effectOp: 1, effectCount: 1));
-            Assert.Equal(new[] { triple }, Shown(effectOp: 2, effectCount: 2));
-            Assert.Equal(new[] { restore, poison }, Shown(effectOp: 3, effectCount: 2));
+            Assert.Equal(new[] { fortify, restore, poison }, Shown(effectOp: 2, effectCount: 2));
+            Assert.Equal(new[] { fortify, triple }, Shown(effectOp: 3, effectCount: 2));
             Assert.Equal(new[] { restore }, Shown(valueOp: 1, value: restore.Value));
-            Assert.Equal(new[] { fortify, triple }, Shown(valueOp: 2, value: poison.Value));
-            Assert.Equal(new[] { restore }, Shown(valueOp: 3, value: poison.Value));
+            Assert.Equal(new[] { restore, poison }, Shown(valueOp: 2, value: poison.Value));
+            Assert.Equal(new[] { fortify, poison, triple }, Shown(valueOp: 3, value: poison.Value));
             Assert.Empty(Shown(effectOp: 4));
             Assert.Empty(Shown(valueOp: 4));
         }

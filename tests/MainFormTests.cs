@@ -73,6 +73,8 @@ namespace ReAlchemy.Tests
 
             Assert.NotEmpty(Shown(form));
             Assert.All(Shown(form).SelectMany(recipe => recipe.Effects), pair => Assert.Same(MainDB.dEffectNames[pair.EffBase.Id], pair.EffBase));
+            Get<ComboBox>(form, "cboxEPOintmentLore").SelectedIndex = 2;
+            Assert.True(Get<Button>(form, "btFill").Font.Bold);
         }
 
         [Fact]
@@ -177,6 +179,25 @@ namespace ReAlchemy.Tests
             Assert.Equal(5, Shown(form).Length);
             Assert.Equal("", Get<TextBox>(form, "tboxNameFilter").Text);
             Assert.Equal(Color.Black, Get<Label>(form, "lblNameFilter").ForeColor);
+        }
+
+        [Fact]
+        public void EnterPressesTheButtonOfTheFocusedPanel()
+        {
+            MainForm form = FindRecipes(("Blue Mountain Flower", 1), ("Wheat", 1), ("Nightshade", 1), ("Deathbell", 1));
+            Ui.Call(form, "lblFilterSH_Click", form, EventArgs.Empty);
+            TextBox name = Get<TextBox>(form, "tboxNameFilter");
+            name.Focus();
+            name.Text = "damage";
+            Ui.Call(form, "ProcessDialogKey", Keys.Enter);
+            Assert.Equal(4, Shown(form).Length);
+
+            TextBox level = Get<TextBox>(form, "tboxPAlchLevel");
+            level.Focus();
+            level.Text = "50";
+            Ui.Call(form, "ProcessDialogKey", Keys.Enter);
+            Assert.Equal(50, MainDB.va_player.AlchemyLevel);
+            Assert.False(Get<Button>(form, "btFill").Font.Bold);
         }
 
         private static void ClickHeader(MainForm form, string column)
@@ -401,6 +422,9 @@ namespace ReAlchemy.Tests
             Assert.Equal(restore.Value.ToString(), Get<Label>(form, "lblValue").Text);
             Get<ToolStripMenuItem>(form, "tsmiUseOverrides").PerformClick();
             Assert.Equal(2, effects.Columns.Count);
+
+            Get<Button>(form, "btFill").PerformClick();
+            Assert.Equal("Blue Mountain Flower", Shown(form).Single().Effects.Single().winner.Ingr.Name);
         }
 
         [Fact]

@@ -201,9 +201,7 @@ namespace ReAlchemy.Tests
             MainDB.dOverride.Add(invalid.HashKey, invalid);
             MainDB.dOverride.Add(other.HashKey, other);
             Assert.Equal(1, MainDB.CleanOverrides());
-            MainDB.dOverride[valid.HashKey] = valid;
-            Assert.Equal(1, MainDB.CleanOverrides("Restore Health"));
-            Assert.Equal(new[] { valid }, MainDB.dOverride.Values);
+            Assert.Equal(new[] { other }, MainDB.dOverride.Values);
         }
 
         [Fact]

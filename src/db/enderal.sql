@@ -25,7 +25,7 @@ INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, Bas
 INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (12, 33557875, 'Chymikum: Damage', '_00E_AlchChymikumDamage', 5, 1.2, 1.2, 'Hostile, Detrimental, No Duration, Power Affects Magnitude', 'Causes {mag} points of damage.');
 INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (13, 33557876, 'Chymikum: Frost', '_00E_AlchChymikumFrost', 5, 1.0, 1.0, 'Hostile, Detrimental, No Duration, Power Affects Magnitude', 'Causes {mag} points of frost damage.');
 INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (14, 33557877, 'Chymikum: Shock', '_00E_AlchChymikumShock', 5, 1.0, 1.0, 'Hostile, Detrimental, No Duration, Power Affects Magnitude', 'Causes {mag} points of shock damage.');
-INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (15, 33557878, 'Chymikum: Slow', '_00E_AlchChymikumSlow', 9, 1.0, 1.0, 'Hostile, Detrimental, Recover, Power Affects Duration', 'Target moves at {mag}% speed for {dur} seconds.');
+INSERT INTO EffectName (ID, FormID, ReqName, EffName, EffectGroup, BaseCost, BaseCostMaster, Flags, EffectDescription) VALUES (15, 33557878, 'Chymikum: Slow', '_00E_AlchChymikumSlow', 9, 1.0, 1.0, 'Hostile, Recover, Detrimental, Power Affects Duration', 'Target moves at {mag}% speed for {dur} seconds.');
 
 INSERT INTO EffectKeyword (EffectNameId, KeywordFormId) VALUES (1, 271619);
 INSERT INTO EffectKeyword (EffectNameId, KeywordFormId) VALUES (2, 271624);
