@@ -800,7 +800,9 @@ namespace ReAlchemy
             this.EffName = target.EffName;
             this.EffectGroup = target.EffectGroup;
             this.BaseCost = target.BaseCost;
+            this.BaseCostMaster = target.BaseCostMaster;
             this.FlagStr = target.FlagStr;
+            this.EffectDescription = target.EffectDescription;
 
             group = null;
             flags = null;

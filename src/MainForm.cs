@@ -186,8 +186,8 @@ namespace ReAlchemy
             }
 
             updatedIngrList();
-            // Effect names are appended, not replaced, so switching modes more than once adds to
-            // the autocomplete list.
+            // The effect names of the mode before are dropped from the autocomplete list.
+            asEffectStrings.Clear();
             foreach (EffectName efn in MainDB.tblEffectName)
             {
                 asEffectStrings.Add(efn.ReqName);
@@ -316,6 +316,9 @@ namespace ReAlchemy
             lblStatus.Update();
             if (ingrListChanged)
             {
+                // The cached effect pairs chose their winners under the old ordering.
+                if (orderingChanged)
+                    MainDB.dEffectPairs.Clear();
                 // A fresh list object, not Clear(). The data source is given the new reference in
                 // btFill_Click, after this returns.
                 recipeList = new List<Recipe>();
@@ -414,6 +417,7 @@ namespace ReAlchemy
             // Cleared only after a full pass. The next Fill then takes the cheaper recalculation
             // branch unless the ingredient list changes again.
             ingrListChanged = false;
+            orderingChanged = false;
 
         }
 
@@ -1278,7 +1282,10 @@ namespace ReAlchemy
             // Holding Shift forces the folder chooser even when the folder exists.
             if ((ModifierKeys & Keys.Shift) != 0 || !System.IO.Directory.Exists(scribeFolder))
             {
-                BrowseForScribedFolder(scribeFolder);
+                if (BrowseForScribedFolder(scribeFolder))
+                {
+                    scribeFolder = fBrowseScribed.SelectedPath;
+                }
             }
             if (System.IO.Directory.Exists(scribeFolder))
             {
@@ -1337,7 +1344,7 @@ namespace ReAlchemy
                     try
                     {
                         // The reset of every ingredient and the per-ingredient updates are
-                        // committed together. A parse failure in the middle escapes before Commit.
+                        // committed together. A parse failure in the middle rolls them back.
                         MainDB.db.BeginTransaction();
                         while ((feline = fstream.ReadLine()) != null)
                         {
@@ -1415,6 +1422,11 @@ namespace ReAlchemy
                         }
                         MainDB.db.Commit();
                         updatedIngrList();
+                    }
+                    catch
+                    {
+                        MainDB.db.Rollback();
+                        throw;
                     }
                     finally
                     {
@@ -1511,6 +1523,11 @@ namespace ReAlchemy
                         }
                         MainDB.db.Commit();
                         updatedIngrList();
+                    }
+                    catch
+                    {
+                        MainDB.db.Rollback();
+                        throw;
                     }
                     finally
                     {

@@ -334,6 +334,8 @@ namespace ReAlchemy
             set
             {
                 fOvr = value;
+                WinnerIngr = null;
+                LoserIngr = null;
                 FindWinnerLoser();
             }
         }
@@ -366,8 +368,8 @@ namespace ReAlchemy
         {
             if (this.fOvr != null)
             {
-                // Winner and loser are cached once found; InvalidateView clears them to force a
-                // new lookup.
+                // Winner and loser are cached once found; InvalidateView and a new OvrObject clear
+                // them to force a new lookup.
                 if (this.WinnerIngr == null || this.LoserIngr == null)
                 {
                     this.WinnerIngr = MainDB.dIngredients[MainDB.dIngrEffects[fOvr.WinnerId].IngrID];

@@ -25,9 +25,9 @@ namespace ReAlchemy
                 {
                     if (proc.Id != Process.GetCurrentProcess().Id)
                     {
-                        AutomationElement element = AutomationElement.FromHandle(proc.MainWindowHandle);
-                        // A process without a main window gives no element, so the null check
-                        // skips the focus call.
+                        // A process without a main window yet has a zero handle, which FromHandle
+                        // refuses, so it gives no element and the null check skips the focus call.
+                        AutomationElement element = proc.MainWindowHandle == IntPtr.Zero ? null : AutomationElement.FromHandle(proc.MainWindowHandle);
                         element?.SetFocus();
                         return;
                     }

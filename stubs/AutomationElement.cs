@@ -1,6 +1,6 @@
 // Stand-in for Windows UI Automation (System.Windows.Automation in UIAutomationClient), which Mono
-// does not have. A plain replacement: a window handle gives an element, a zero handle none, and
-// SetFocus cannot reach another program's window here, so it does nothing.
+// does not have. A plain replacement: a window handle gives an element, a zero handle is refused,
+// and SetFocus cannot reach another program's window here, so it does nothing.
 using System;
 
 namespace System.Windows.Automation
@@ -13,7 +13,9 @@ namespace System.Windows.Automation
 
         public static AutomationElement FromHandle(IntPtr hwnd)
         {
-            return hwnd == IntPtr.Zero ? null : new AutomationElement();
+            if (hwnd == IntPtr.Zero)
+                throw new ArgumentException("No window handle.", nameof(hwnd));
+            return new AutomationElement();
         }
 
         public void SetFocus()

@@ -131,7 +131,7 @@ namespace ReAlchemy.Tests
                 Directory.CreateDirectory(Path.Combine(DataDir, "D:", "temp"));
                 File.WriteAllText(Path.Combine(DataDir, "D:", "temp", "Ingredients.json"), @"{""Ingredients"": [
  {""fullName"": ""Wheat"", ""formID"": 307386, ""editorID"": ""Wheat02"", ""value"": 5, ""ingrValue"": 7, ""ingrValueMaster"": 9, ""Effects"": [
-  {""formID"": 256789, ""fullName"": ""Restore Health"", ""editorID"": ""AlchRestoreHealth"", ""baseCost"": 0.5, ""magnitude"": 4, ""duration"": 0,
+  {""formID"": 256789, ""fullName"": ""Restore Health"", ""editorID"": ""AlchRestoreHealth"", ""baseCost"": 0.5, ""baseCostMaster"": 0.7, ""magnitude"": 4, ""duration"": 0,
    ""flags"": 2097664, ""description"": ""Restore <mag> points of Health."", ""Keywords"": []},
   {""formID"": 474924, ""fullName"": ""Damage Stamina Regen"", ""editorID"": ""AlchDamageStaminaRegen"", ""baseCost"": 0.3, ""magnitude"": 100, ""duration"": 5,
    ""flags"": 4194311, ""description"": ""Decrease the target's Stamina regeneration by <mag>% for <dur> seconds."", ""Keywords"": []}]},
@@ -157,6 +157,8 @@ namespace ReAlchemy.Tests
                 Assert.Contains("Wheat Effect Restore Health magnitude mismatch DB: 5, JSON: 4 - FIXING", log);
                 Assert.Contains("Error, ingredient Swamp Fungal Pod is not in the database! Adding ...", log);
                 Assert.DoesNotContain("Invalid flags", log);
+                MainDB.ReloadEffectNames();
+                Assert.Equal(0.7, MainDB.dEffectNames[1].BaseCostMaster);
             }
             finally
             {

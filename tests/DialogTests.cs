@@ -133,6 +133,20 @@ namespace ReAlchemy.Tests
             Ui.Get<Button>(window, "btnCleanAllInvalid").PerformClick();
             Assert.Equal("1 Items recycled", texts.Last());
             Assert.Empty(MainDB.dOverride);
+
+            // A new order holds when the ingredients change before the next Find too.
+            Stock(("Blue Mountain Flower", 1), ("Wheat", 1));
+            main.updatedIngrList();
+            Ui.Get<Button>(main, "btFill").PerformClick();
+            Ui.Get<TabControl>(window, "tabControl1").SelectedTab = Ui.Get<TabPage>(window, "tabOrdering");
+            Ui.Get<ComboBox>(window, "cbEffect").SelectedItem = "Fortify Health";
+            order.Sort(order.GetColumn("Cost"), SortOrder.Ascending);
+            Ui.Get<Button>(window, "btnSavePriorities").PerformClick();
+            Stock(("Blue Mountain Flower", 1), ("Wheat", 1), ("Nightshade", 1));
+            main.updatedIngrList();
+            Ui.Get<Button>(main, "btFill").PerformClick();
+            var shown = ((RecipeListDataSource)Ui.Get<VirtualObjectListView>(main, "olvRecipes").VirtualListDataSource).Data;
+            Assert.Equal(66, shown.Single(r => r.IngredientStr == "Blue Mountain Flower + Wheat").Value);
         }
     }
 }

@@ -323,10 +323,18 @@ namespace ReAlchemy.Tests
             Assert.Equal(2, Stored("Blue Mountain Flower").Count);
             Assert.Equal(0, Stored("Lavender").Count);
             Assert.Equal("Blue Mountain Flower + Wheat", Shown(form).Single().IngredientStr);
+
+            // A broken inventory line leaves the stock as the last good load set it.
+            File.WriteAllLines(Path.Combine(logs, "AlchemyLog.2.log"), new[] { "character", "end character", "inventory ingredients", "491036, 5", "307386 1" });
+            File.SetLastWriteTime(Path.Combine(logs, "AlchemyLog.2.log"), DateTime.Now.AddHours(1));
+            Assert.ThrowsAny<Exception>(() => Get<Button>(form, "btLoadScribed").PerformClick());
+            Assert.False(MainDB.db.IsInTransaction);
+            Assert.Equal(4, Stored("Wheat").Count);
+            Assert.Equal(2, Stored("Blue Mountain Flower").Count);
         }
 
         [Fact]
-        public void LoadScribedAsksForAnotherFolderWhenItHoldsNoLog()
+        public void LoadScribedAsksForAnotherFolderWhenItHoldsNoLogOrIsGone()
         {
             Properties.Settings.Default.scribeFolderVanilla = DataDir;
             MainForm form = StartMainForm();
@@ -335,6 +343,23 @@ namespace ReAlchemy.Tests
             Get<Button>(form, "btLoadScribed").PerformClick();
 
             Assert.Equal("No scribed data found in \"" + DataDir + "\", Change Location?.", texts.Single());
+
+            // Neither the stored folder nor the usual one exists: the chooser opens at the home
+            // folder, and the log there is read once it is chosen.
+            Properties.Settings.Default.scribeFolderVanilla = Path.Combine(DataDir, "gone");
+            string log = Path.Combine(Home, "AlchemyLog.1.log");
+            File.WriteAllLines(log, new[] { "character", "end character", "inventory ingredients", "307386, 3", "end inventory ingredients" });
+            try
+            {
+                texts = Ui.OnDialogs(Ui.Press(DialogResult.No), Ui.Press(DialogResult.OK));
+                Get<Button>(form, "btLoadScribed").PerformClick();
+                Assert.Contains("does not exist, defaulting to", texts.First());
+                Assert.Equal(3, Stored("Wheat").Count);
+            }
+            finally
+            {
+                File.Delete(log);
+            }
         }
 
         [Fact]
