@@ -327,11 +327,11 @@ namespace ReAlchemy
                     // The path is fixed, so the file must exist there; if it does not,
                     // FileMode.Open throws, the finally block still restores the culture and
                     // commits, and the exception reaches the caller.
-                    JIngredientList ileist;
+                    JIngredientList jIngrList;
                     using (var sfile = new FileStream("D:\\temp\\Ingredients.json", FileMode.Open))
-                        ileist = (JIngredientList)new DataContractJsonSerializer(typeof(JIngredientList), JSONSettings).ReadObject(sfile);
+                        jIngrList = (JIngredientList)new DataContractJsonSerializer(typeof(JIngredientList), JSONSettings).ReadObject(sfile);
 
-                    foreach (var jIng in ileist.Ingredients)
+                    foreach (var jIng in jIngrList.Ingredients)
                     {
                         //
                         // Ingredient lookup

@@ -851,7 +851,7 @@ namespace ReAlchemy
             return effBase;
         }
 
-        private Ingredient aingr;
+        private Ingredient ingr;
         [Ignore]
         public Ingredient Ingr
         {
@@ -863,9 +863,9 @@ namespace ReAlchemy
         /// </summary>
         private Ingredient getIngr()
         {
-            if (aingr == null)
-                aingr = MainDB.dIngredients[IngrID];
-            return aingr;
+            if (ingr == null)
+                ingr = MainDB.dIngredients[IngrID];
+            return ingr;
         }
 
         [Ignore]
@@ -946,7 +946,7 @@ namespace ReAlchemy
             this.effBase = null;
             this.powps = null;
             this.powpt = null;
-            this.aingr = null;
+            this.ingr = null;
         }
 
         public override string ToString()

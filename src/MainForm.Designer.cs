@@ -1222,7 +1222,7 @@ namespace ReAlchemy
             this.cboxPLoreLevel.Name = "cboxPLoreLevel";
             this.cboxPLoreLevel.Size = new System.Drawing.Size(114, 21);
             this.cboxPLoreLevel.TabIndex = 39;
-            this.cboxPLoreLevel.SelectedValueChanged += new System.EventHandler(this.cboxPLoreLavel_SelectedValueChanged);
+            this.cboxPLoreLevel.SelectedValueChanged += new System.EventHandler(this.cboxPLoreLevel_SelectedValueChanged);
             // 
             // tboxPFortifyAlch
             // 

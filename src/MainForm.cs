@@ -629,7 +629,7 @@ namespace ReAlchemy
             MainDB.en_player.FortifyAlchemy = int.Parse(tboxEPFortifyAlch.Text);
         }
 
-        private void cboxPLoreLavel_SelectedValueChanged(object sender, EventArgs e)
+        private void cboxPLoreLevel_SelectedValueChanged(object sender, EventArgs e)
         {
             MainDB.va_player.AlchemistPerkLevel = int.Parse(cboxPLoreLevel.Text);
             listNeedsUpdate();
@@ -1326,14 +1326,14 @@ namespace ReAlchemy
                 if (game_mode == GameMode.Vanilla)
                 {
                     StreamReader fstream = new StreamReader(@fscribe.FullName);
-                    string feline;
-                    while ((feline = fstream.ReadLine()) != null)
+                    string logLine;
+                    while ((logLine = fstream.ReadLine()) != null)
                     {
                         // Lines carry a "[...] " timestamp prefix, which is stripped and
                         // lower-cased before matching. Everything up to the "character" header is
                         // skipped.
-                        feline = StripDate(feline).ToLower().Trim();
-                        if (feline == "character")
+                        logLine = StripDate(logLine).ToLower().Trim();
+                        if (logLine == "character")
                             break;
                     }
 
@@ -1346,13 +1346,13 @@ namespace ReAlchemy
                         // The reset of every ingredient and the per-ingredient updates are
                         // committed together. A parse failure in the middle rolls them back.
                         MainDB.db.BeginTransaction();
-                        while ((feline = fstream.ReadLine()) != null)
+                        while ((logLine = fstream.ReadLine()) != null)
                         {
-                            feline = StripDate(feline).ToLower().Trim();
+                            logLine = StripDate(logLine).ToLower().Trim();
 
-                            if (feline == "end character")
+                            if (logLine == "end character")
                                 break;
-                            string[] fs = feline.Split('=');
+                            string[] fs = logLine.Split('=');
                             switch (fs[0])
                             {
                                 case "alchemy skill":
@@ -1360,9 +1360,9 @@ namespace ReAlchemy
                                         // The skill may be written with a decimal point; it is
                                         // parsed with en-US culture and rounded to the nearest
                                         // integer, so "15.6" gives 16.
-                                        int alc_skie = (int)Math.Round(decimal.Parse(fs[1], cultureUs));
-                                        tboxPAlchLevel.Text = alc_skie.ToString();
-                                        MainDB.va_player.AlchemyLevel = alc_skie;
+                                        int alchemySkill = (int)Math.Round(decimal.Parse(fs[1], cultureUs));
+                                        tboxPAlchLevel.Text = alchemySkill.ToString();
+                                        MainDB.va_player.AlchemyLevel = alchemySkill;
                                     }
                                     break;
                                 case "alchemistperk":
@@ -1391,22 +1391,22 @@ namespace ReAlchemy
                                     break;
                             }
                         }
-                        while ((feline = fstream.ReadLine()) != null)
+                        while ((logLine = fstream.ReadLine()) != null)
                         {
-                            feline = StripDate(feline).ToLower().Trim();
-                            if (feline == "inventory ingredients")
+                            logLine = StripDate(logLine).ToLower().Trim();
+                            if (logLine == "inventory ingredients")
                                 break;
                         }
 
                         // All ingredients are unchecked and zeroed first, so anything missing from
                         // the log ends up with no stock.
                         MainDB.db.Execute("UPDATE Ingredient SET Checked = 0, Count = 0");
-                        while ((feline = fstream.ReadLine()) != null)
+                        while ((logLine = fstream.ReadLine()) != null)
                         {
-                            feline = StripDate(feline).ToLower().Trim();
-                            if (feline == "end inventory ingredients")
+                            logLine = StripDate(logLine).ToLower().Trim();
+                            if (logLine == "end inventory ingredients")
                                 break;
-                            string[] fst1 = feline.Split(',');
+                            string[] fst1 = logLine.Split(',');
                             fst1[1] = fst1[1].Trim();
                             int ingrID = Int32.Parse(fst1[0].Trim());
                             Ingredient ing = (from ingr in MainDB.tblIngredient where ingr.FormID == ingrID select ingr).FirstOrDefault();
@@ -1437,11 +1437,11 @@ namespace ReAlchemy
                 else if (game_mode == GameMode.Enderal)
                 {
                     StreamReader fstream = new StreamReader(@fscribe.FullName);
-                    string feline;
-                    while ((feline = fstream.ReadLine()) != null)
+                    string logLine;
+                    while ((logLine = fstream.ReadLine()) != null)
                     {
-                        feline = StripDate(feline).ToLower().Trim();
-                        if (feline == "character")
+                        logLine = StripDate(logLine).ToLower().Trim();
+                        if (logLine == "character")
                             break;
                     }
 
@@ -1453,20 +1453,20 @@ namespace ReAlchemy
                         // wins. Both true gives 2. The index is set once after the character block
                         // ends.
                         int opcase = 0;
-                        while ((feline = fstream.ReadLine()) != null)
+                        while ((logLine = fstream.ReadLine()) != null)
                         {
-                            feline = StripDate(feline).ToLower().Trim();
+                            logLine = StripDate(logLine).ToLower().Trim();
 
-                            if (feline == "end character")
+                            if (logLine == "end character")
                                 break;
-                            string[] fs = feline.Split('=');
+                            string[] fs = logLine.Split('=');
                             switch (fs[0])
                             {
                                 case "alchemy skill":
                                 {
-                                    int alc_skie = (int)Math.Round(decimal.Parse(fs[1], cultureUs));
-                                    tboxEPAlchLevel.Text = alc_skie.ToString();
-                                    MainDB.en_player.AlchemyLevel = alc_skie;
+                                    int alchemySkill = (int)Math.Round(decimal.Parse(fs[1], cultureUs));
+                                    tboxEPAlchLevel.Text = alchemySkill.ToString();
+                                    MainDB.en_player.AlchemyLevel = alchemySkill;
                                 }
                                 break;
                                 case "ointment lore 1":
@@ -1497,22 +1497,22 @@ namespace ReAlchemy
                         }
                         cboxEPOintmentLore.SelectedIndex = opcase;
                         MainDB.en_player.OintmentLore = opcase;
-                        while ((feline = fstream.ReadLine()) != null)
+                        while ((logLine = fstream.ReadLine()) != null)
                         {
-                            feline = StripDate(feline).ToLower().Trim();
-                            if (feline == "inventory ingredients")
+                            logLine = StripDate(logLine).ToLower().Trim();
+                            if (logLine == "inventory ingredients")
                                 break;
                         }
 
                         MainDB.db.Execute("UPDATE Ingredient SET Checked = 0, Count = 0");
-                        while ((feline = fstream.ReadLine()) != null)
+                        while ((logLine = fstream.ReadLine()) != null)
                         {
-                            feline = StripDate(feline).ToLower().Trim();
-                            if (feline == "end inventory ingredients")
+                            logLine = StripDate(logLine).ToLower().Trim();
+                            if (logLine == "end inventory ingredients")
                                 break;
                             // Enderal inventory lines have a label before a colon. Only the part
                             // after the first colon holds "formid, count".
-                            string[] fst1 = feline.Split(':')[1].Split(',');
+                            string[] fst1 = logLine.Split(':')[1].Split(',');
                             int ingrID = Int32.Parse(fst1[0].Trim());
                             Ingredient ing = (from ingr in MainDB.tblIngredient where ingr.FormID == ingrID select ingr).FirstOrDefault();
                             fst1[1] = fst1[1].Trim();

@@ -194,7 +194,7 @@ namespace ReAlchemy
             int ointmentLorePerk = OintmentLorePerk();
             int balancingPerk = BalancingPerk();
             int balancingPerkRestore = BalancingPerkRestore();
-            int poisonsCookPerk = PoisonCookPerk();
+            int poisonCookPerk = PoisonCookPerk();
             int masterBrewerPerk = MasterBrewerPerk();
 
             return (
@@ -202,7 +202,7 @@ namespace ReAlchemy
                         * (1 + (balancingPerk / 100.0))
                         * (1 + (balancingPerkRestore / 100.0))
                         * (1 + (ointmentLorePerk / 100.0))
-                        * (1 + poisonsCookPerk / 100.0)
+                        * (1 + poisonCookPerk / 100.0)
                         * (1 + masterBrewerPerk / 100.0));
         }
 

@@ -338,11 +338,11 @@ namespace ReAlchemy
         {
             IngrEffect best = null;
             IngrEffect second = null;
-            int iSecond;
+            int pairHash;
 
-            foreach (Ingredient ing2 in Ingredients)
+            foreach (Ingredient ingr in Ingredients)
             {
-                foreach (IngrEffect ie in ing2.Effects)
+                foreach (IngrEffect ie in ingr.Effects)
                 {
                     if (ie.EffNameID == effid)
                     {
@@ -361,16 +361,16 @@ namespace ReAlchemy
                 }
             }
 
-            iSecond = EffectPair.HashOf(best.Id, second.Id);
+            pairHash = EffectPair.HashOf(best.Id, second.Id);
 
-            if (MainDB.dEffectPairs.ContainsKey(iSecond))
+            if (MainDB.dEffectPairs.ContainsKey(pairHash))
             {
-                return MainDB.dEffectPairs[iSecond];
+                return MainDB.dEffectPairs[pairHash];
             }
             else
             {
                 EffectPair result = new EffectPair(best, second, 1);
-                MainDB.dEffectPairs.Add(iSecond, result);
+                MainDB.dEffectPairs.Add(pairHash, result);
                 return result;
             }
         }
@@ -391,9 +391,9 @@ namespace ReAlchemy
         public void MixPotion()
         {
             List<List<int>> LookupEffs = new List<List<int>>();
-            foreach (Ingredient ing1 in Ingredients)
+            foreach (Ingredient ingr in Ingredients)
             {
-                LookupEffs.Add(ing1.EffIds);//unsorted efficacy-indices-list
+                LookupEffs.Add(ingr.EffIds);//unsorted efficacy-indices-list
             }
 
             Combinations<List<int>> combin = new Combinations<List<int>>(LookupEffs, 2);

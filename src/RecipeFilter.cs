@@ -53,7 +53,7 @@ namespace ReAlchemy
             //if the sifter is made for positive and negative inputs of the same ingredients.
             string cmp;
             bool shouldnt;
-            bool doesnt;
+            bool found;
 
             if (lingr != null && lingr.Count > 0)	// Filter check for ingredients
             {
@@ -64,19 +64,19 @@ namespace ReAlchemy
                 {
                     cmp = s.Substring(1, s.Length - 1);
                     shouldnt = s.Substring(0, 1) == "-";
-                    doesnt = false;
+                    found = false;
                     foreach (Ingredient o in item.Ingredients)
                     {
                         if (o.Name.ToLower() == cmp.ToLower().Trim())
                         {
-                            doesnt = true;
+                            found = true;
                             break;
                         }
                     }
 
 
                     // Rejects whenever presence disagrees with the sign.
-                    if ((shouldnt && doesnt) || ((!shouldnt) && (!doesnt)))
+                    if ((shouldnt && found) || ((!shouldnt) && (!found)))
                     {
                         return false;
                     }
@@ -88,25 +88,25 @@ namespace ReAlchemy
             {
                 string cmp2;
                 bool shouldnt2;
-                bool doesnt2;
+                bool found2;
                 foreach (string s2 in leffects)
                 {
                     // The same sign rule applies to effects, matched case-insensitively by their
                     // required name.
                     cmp2 = s2.Substring(1, s2.Length - 1).ToLower().Trim();
                     shouldnt2 = s2.Substring(0, 1) == "-";
-                    doesnt2 = false;
+                    found2 = false;
                     foreach (EffectPair o2 in item.Effects)
                     {
                         if (o2.EffName.ToLower() == cmp2)
                         {
-                            doesnt2 = true;
+                            found2 = true;
                             break;
                         }
                     }
 
 
-                    if ((shouldnt2 && doesnt2) || ((!shouldnt2) && (!doesnt2)))
+                    if ((shouldnt2 && found2) || ((!shouldnt2) && (!found2)))
                     {
                         return false;
                     }
