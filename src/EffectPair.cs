@@ -37,9 +37,7 @@ namespace ReAlchemy
         {
             get
             {
-                {
-                    return winner.Base;
-                }
+                return winner.Base;
             }
         }
 

@@ -88,7 +88,7 @@ namespace ReAlchemy
             else if (checked_count == all_count)
                 lblICount.Text = "All";
             else
-                lblICount.Text = string.Format("{0}", checked_count);
+                lblICount.Text = checked_count.ToString();
         }
         //...................................................................................
         public void updatedIngrList()
@@ -96,7 +96,7 @@ namespace ReAlchemy
             setIngredientString();
             // Only visible, checked ingredients take part in recipes. The ingredient autocomplete
             // list is rebuilt from the same set.
-            ingrList = MainDB.tblIngredient.Where(ingr => !ingr.Hidden).Where(ingr => ingr.Checked == 1).Cast<Ingredient>().ToList();
+            ingrList = MainDB.tblIngredient.Where(ingr => !ingr.Hidden).Where(ingr => ingr.Checked == 1).ToList();
             ingrListChanged = true;
             asIngredientStrings.Clear();
             foreach (Ingredient ingr in ingrList)
@@ -384,7 +384,7 @@ namespace ReAlchemy
             }
             else
             {
-                lblStatus.Text = String.Format("Recalculating recipes ...");
+                lblStatus.Text = "Recalculating recipes ...";
                 lblStatus.Update();
 
                 // Only recipes that can still be made are kept on a recalculation, so potions
@@ -1325,7 +1325,7 @@ namespace ReAlchemy
 
                 if (game_mode == GameMode.Vanilla)
                 {
-                    StreamReader fstream = new StreamReader(@fscribe.FullName);
+                    StreamReader fstream = new StreamReader(fscribe.FullName);
                     string logLine;
                     while ((logLine = fstream.ReadLine()) != null)
                     {
@@ -1409,8 +1409,6 @@ namespace ReAlchemy
                             string[] fst1 = logLine.Split(',');
                             fst1[1] = fst1[1].Trim();
                             int ingrID = Int32.Parse(fst1[0].Trim());
-                            Ingredient ing = (from ingr in MainDB.tblIngredient where ingr.FormID == ingrID select ingr).FirstOrDefault();
-                            fst1[1] = fst1[1].Trim();
                             // "-none-" in the count column leaves that ingredient at the reset
                             // values.
                             if (fst1[1] != "-none-")
@@ -1436,7 +1434,7 @@ namespace ReAlchemy
                 }
                 else if (game_mode == GameMode.Enderal)
                 {
-                    StreamReader fstream = new StreamReader(@fscribe.FullName);
+                    StreamReader fstream = new StreamReader(fscribe.FullName);
                     string logLine;
                     while ((logLine = fstream.ReadLine()) != null)
                     {
@@ -1514,7 +1512,6 @@ namespace ReAlchemy
                             // after the first colon holds "formid, count".
                             string[] fst1 = logLine.Split(':')[1].Split(',');
                             int ingrID = Int32.Parse(fst1[0].Trim());
-                            Ingredient ing = (from ingr in MainDB.tblIngredient where ingr.FormID == ingrID select ingr).FirstOrDefault();
                             fst1[1] = fst1[1].Trim();
                             if (fst1[1] != "-none-") 
                             {

@@ -139,15 +139,12 @@ namespace ReAlchemy
         /// </summary>
         private int OintmentLorePerk()
         {
-            int result;
             switch (MainDB.en_player.OintmentLore)
             {
                 case 0:
-                    result = 0;
-                    return result;
+                    return 0;
                 case 1:
-                    result = 15;
-                    return result;
+                    return 15;
                 case 2:
                     if (eff.Base.HasAnyKeywordId(Consts.KwdsERestoreSpells) || eff.Base.HasKeywordId(Consts.KwdEDarkBlood))
                     {
@@ -155,8 +152,7 @@ namespace ReAlchemy
                     }
                     break;
             }
-            result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>
