@@ -314,11 +314,12 @@ namespace ReAlchemy
         {
             lblStatus.Text = "Calculating recipe combinations...";
             lblStatus.Update();
+            // The cached effect pairs chose their winners under the old ordering, so both passes
+            // below start from an empty cache when it changed.
+            if (orderingChanged)
+                MainDB.dEffectPairs.Clear();
             if (ingrListChanged)
             {
-                // The cached effect pairs chose their winners under the old ordering.
-                if (orderingChanged)
-                    MainDB.dEffectPairs.Clear();
                 // A fresh list object, not Clear(). The data source is given the new reference in
                 // btFill_Click, after this returns.
                 recipeList = new List<Recipe>();
@@ -391,12 +392,10 @@ namespace ReAlchemy
                 // crafted down to zero count drop out of the list here.
                 recipeList = recipeList.Where(r => r.PotionCount > 0).ToList();
 
-                // Effect pair results are cached in MainDB.dEffectPairs. When the priority
-                // ordering changed, the cache must be emptied before MixPotion runs again, or the
-                // old winners would be reused.
+                // When the priority ordering changed, MixPotion runs again on the emptied cache,
+                // so no old winner is reused.
                 if (orderingChanged)
                 {
-                    MainDB.dEffectPairs.Clear();
                     foreach (Recipe r in recipeList)
                     {
                         r.MixPotion();
